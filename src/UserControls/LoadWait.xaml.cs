@@ -30,7 +30,7 @@ namespace BaseControl.UserControls
 
         private static void OnPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            d.SetValue(e.Property, e.NewValue);
+            d.SetCurrentValue(e.Property, e.NewValue);
         }
 
         /// <summary>
