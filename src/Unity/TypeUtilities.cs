@@ -12,7 +12,7 @@ namespace BaseControl.Unity
         public static IEnumerable CreateDynamicallyTypedList(IEnumerable source)
         {
             // The list's element type is the nearest class that every item derives from, so an
-            // empty source gives a List<object>.
+            // empty source, or one holding a null item, gives a List<object>.
             Type itemType = GetCommonBaseClass(source);
             // The list is built by reflection because the element type is only known at run time.
             Type listType = typeof(List<>).MakeGenericType(itemType);
@@ -28,7 +28,7 @@ namespace BaseControl.Unity
 
         public static Type GetCommonBaseClass(IEnumerable e)
         {
-            return GetCommonBaseClass(e.Cast<object>().Select(o => o.GetType()).ToArray());
+            return GetCommonBaseClass(e.Cast<object>().Select(o => o == null ? typeof(object) : o.GetType()).ToArray());
         }
 
         /// <summary>
