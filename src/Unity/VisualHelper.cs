@@ -67,7 +67,7 @@ namespace BaseControl.Unity
             FrameworkElement frameworkElement = topParent as FrameworkElement;
             // The top node's logical Parent is tested, because a Popup is not part of the visual
             // tree it hosts.
-            if ((frameworkElement.Parent) is Popup)
+            if (frameworkElement.Parent is Popup)
             {
                 return true;
             }
@@ -191,24 +191,24 @@ namespace BaseControl.Unity
         {
             if (itemsControl == null)
             {
-                throw new System.ArgumentNullException("itemsControl");
+                throw new ArgumentNullException("itemsControl");
             }
             if (itemContainerSearchType == null)
             {
-                throw new System.ArgumentNullException("itemContainerSearchType");
+                throw new ArgumentNullException("itemContainerSearchType");
             }
 
             // Starts above the element. A null itemSearchType returns null at once.
-            System.Windows.DependencyObject obj = System.Windows.Media.VisualTreeHelper.GetParent(d.FindVisualTreeRoot());
+            DependencyObject obj = VisualTreeHelper.GetParent(d.FindVisualTreeRoot());
             while ((obj != null) && (itemSearchType != null))
             {
-                System.Type objType = obj.GetType();
+                Type objType = obj.GetType();
                 // Matches the exact type or any subclass of it.
                 if ((objType == itemSearchType) || objType.IsSubclassOf(itemSearchType))
                 {
                     // A match counts only if it is a TreeViewItem or a container that itemsControl
                     // generated.
-                    if ((obj is System.Windows.Controls.TreeViewItem) || (itemsControl.ItemContainerGenerator.IndexFromContainer(obj) != -1))
+                    if ((obj is TreeViewItem) || (itemsControl.ItemContainerGenerator.IndexFromContainer(obj) != -1))
                     {
                         return obj;
                     }
@@ -220,7 +220,7 @@ namespace BaseControl.Unity
                 {
                     return null;
                 }
-                obj = System.Windows.Media.VisualTreeHelper.GetParent(obj);
+                obj = VisualTreeHelper.GetParent(obj);
             }
             return null;
         }
@@ -232,7 +232,7 @@ namespace BaseControl.Unity
                 throw new ArgumentNullException("itemsControl");
             }
 
-            DependencyObject obj = System.Windows.Media.VisualTreeHelper.GetParent(d.FindVisualTreeRoot());
+            DependencyObject obj = VisualTreeHelper.GetParent(d.FindVisualTreeRoot());
             DependencyObject result = null;
             // Unlike the overload above, this one keeps climbing after a match. It ends with the
             // outermost generated container below itemsControl.
@@ -254,7 +254,7 @@ namespace BaseControl.Unity
                     }
                 }
                 // then continue up the VisualTree chain
-                obj = System.Windows.Media.VisualTreeHelper.GetParent(obj);
+                obj = VisualTreeHelper.GetParent(obj);
             }
             // Reached when itemsControl is not an ancestor. It holds the last container found, or
             // null.
