@@ -52,15 +52,15 @@ namespace BaseControl.UserControls
         /// One brush paints all twelve bars and the message; only SolidColorBrush values are
         /// accepted, so gradient brushes cannot be set.
         /// </summary>
-        public System.Windows.Media.SolidColorBrush LoadingCorlor
+        public SolidColorBrush LoadingCorlor
         {
-            get { return (System.Windows.Media.SolidColorBrush)GetValue(LoadingCorlorProperty); }
+            get { return (SolidColorBrush)GetValue(LoadingCorlorProperty); }
             set { SetValue(LoadingCorlorProperty, value); }
         }
 
         public static readonly DependencyProperty LoadingCorlorProperty =
-            DependencyProperty.Register("LoadingCorlor", typeof(System.Windows.Media.SolidColorBrush), typeof(LoadWait),
-            new PropertyMetadata(System.Windows.Media.Brushes.White
+            DependencyProperty.Register("LoadingCorlor", typeof(SolidColorBrush), typeof(LoadWait),
+            new PropertyMetadata(Brushes.White
                 , new PropertyChangedCallback(OnPropertyChanged)));
     }
 }

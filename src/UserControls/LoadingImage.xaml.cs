@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media.Animation;
 
 namespace BaseControl.UserControls
 {
@@ -9,11 +10,11 @@ namespace BaseControl.UserControls
     /// </summary>
     public partial class LoadingImage : UserControl
     {
-        System.Windows.Media.Animation.Storyboard story;
+        Storyboard story;
         public LoadingImage()
         {
             InitializeComponent();
-            story = this.Resources["waiting"] as System.Windows.Media.Animation.Storyboard;
+            story = this.Resources["waiting"] as Storyboard;
         }
 
         private void Image_Loaded(object sender, RoutedEventArgs e)
@@ -28,7 +29,7 @@ namespace BaseControl.UserControls
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 story.Pause(image);
-                this.Visibility = System.Windows.Visibility.Collapsed;
+                this.Visibility = Visibility.Collapsed;
             }));
         }
 
