@@ -14,7 +14,7 @@ namespace BaseControl.Unity
             if (control == null)
                 return;
 
-            if (!DesignerProperties.GetIsInDesignMode((control)))
+            if (!DesignerProperties.GetIsInDesignMode(control))
             {
                 if (control.IsLoaded)
                 {
@@ -24,7 +24,7 @@ namespace BaseControl.Unity
 
                 // Before Loaded the control has no window to read from. This handler is never
                 // removed, so the brush is applied again on every Loaded.
-                control.Loaded += (b, d) =>
+                control.Loaded += (sender, e) =>
                 {
                     SetColor(control);
                 };
@@ -33,7 +33,7 @@ namespace BaseControl.Unity
 
         static void SetColor(FrameworkElement control)
         {
-            var window = Window.GetWindow(control) != null ? Window.GetWindow(control) : null;
+            var window = Window.GetWindow(control);
             if (window != null)
             {
                 // Only a TabControlEx takes the window's border brush. Other controls are left
