@@ -35,11 +35,6 @@ namespace BaseControl.UserControls
             gridUp.Background = NumericUpDownOver; //直接使用这个画刷
         }
 
-        /// <summary>
-        /// Every up and down step checks the bound before moving by one, so Value stays within
-        /// MinValue..MaxValue as long as it started there; a value typed into the box is never
-        /// clamped.
-        /// </summary>
         private void imgDown_MouseEnter(object sender, MouseEventArgs e)
         {
             gridDown.Background = NumericUpDownOver;
@@ -100,6 +95,11 @@ namespace BaseControl.UserControls
         /// <summary>
         /// 实际属性  获取或设置当前值
         /// </summary>
+        /// <remarks>
+        /// Every up and down step checks the bound before moving by one, so Value stays within
+        /// MinValue..MaxValue as long as it started there; a value typed into the box is never
+        /// clamped.
+        /// </remarks>
         public int Value
         {
             get { return (int)GetValue(ValueProperty); }
